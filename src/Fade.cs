@@ -1,0 +1,63 @@
+using UnityEngine;
+using System.Collections;
+
+public class Fade : MonoBehaviour {
+
+    public bool activado;
+
+    public bool fadeIn;
+
+    public float tiempo;
+
+    public GameObject imagen;
+
+    private SpriteRenderer sprite;
+
+	// Use this for initialization
+	void Start () 
+    {
+        sprite = imagen.GetComponent<SpriteRenderer>();
+
+        if (activado)
+        {
+            StartCoroutine("fade");
+        }
+	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+    {
+	
+	}
+
+    public IEnumerator fade()
+    {
+        Color targetColor = sprite.color;
+
+        while (true)
+        {
+            if (fadeIn)
+            {
+                targetColor.a = 1.0f;
+                while (sprite.color.a < 1.0f)
+                {
+                    Debug.Log(sprite.color.a);
+                    sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, sprite.color.a + 0.003f);
+                    yield return null;
+                }
+            }
+            else
+            {
+                targetColor.a = 0.0f;
+                while (sprite.color.a > 0.0f)
+                {
+                    sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, sprite.color.a - 0.003f);
+                    yield return null;
+                }
+            }
+
+            yield return new WaitForSeconds(1.0f);
+        }
+    }
+}
