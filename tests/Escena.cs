@@ -1,5 +1,6 @@
 // What every test starts from: an empty scene, the clock at 0 and PlayerPrefs in a file of its own;
 // and the host's hands: objects built as the inspector sets them, contacts sent as physics sends them.
+using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -38,6 +39,15 @@ public abstract class Escena
         Application.LoadLevel(3);
         Engine.Step();
         Engine.Step();
+    }
+
+    // Steps frames until condicion holds, at most maximo seconds; the seconds it took.
+    protected static float Hasta(Func<bool> condicion, float maximo)
+    {
+        float segundos = 0;
+        for (; !condicion() && segundos < maximo; segundos += 0.02f) Engine.Step();
+        Assert.True(condicion());
+        return segundos;
     }
 
     protected static T En<T>(string nombre) where T : Component => GameObject.Find(nombre)?.GetComponent<T>();

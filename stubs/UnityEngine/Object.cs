@@ -94,6 +94,8 @@ public sealed class GameObject : Object
     /// <summary>The first active object of that name, or null.</summary>
     public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
 
+    public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.objects.Where(o => o.tag == tag && o.activeInHierarchy).ToArray();
+
     /// <summary>Calls methodName on every script of this object, private ones too, with value when the method takes one.</summary>
     public void SendMessage(string methodName, object value = null)
     {
