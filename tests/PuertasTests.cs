@@ -90,4 +90,107 @@ public class PuertasTests : Escena
         Assert.Equal(3, Application.loadedLevel);
         Assert.False(PlayerPrefs.HasKey("partidaGuardada"));
     }
+
+    [Fact]
+    public void TheElevatorGoesToAFloorAndOneUpOrDownWithinItsFloorsButNotWhileMoving()
+    {
+        var robot = Robot();
+        var ascensor = Nuevo<AscensorVariosPisos>();
+        (ascensor.nPisos, ascensor.posicionesPisos, ascensor.velocidad, ascensor.espera) = (3, new[] { Punto(0, 0), Punto(0, 5), Punto(0, 10) }, 0.5f, 0.1f);
+        (ascensor.sonidos, ascensor.ascensorLlega) = (Nuevo<AudioSource>().gameObject, new AudioClip());
+        var botones = new BotonAscensorMultiple[3];
+        for (int accion = 0; accion < 3; accion++)
+        {
+            botones[accion] = Nuevo<BotonAscensorMultiple>();
+            (botones[accion].accion, botones[accion].piso, botones[accion].asc, botones[accion].sonidos) = (accion, 2, ascensor.gameObject, ascensor.sonidos);
+        }
+        Engine.Step();
+
+        void Pulsar(int accion, float segundos)
+        {
+            Tocar(botones[accion], robot);
+            Engine.PressKey(KeyCode.Space);
+            Engine.Run(segundos);
+            Tocar(botones[accion], robot, "OnTriggerExit2D");
+        }
+        Pulsar(2, 1);
+        Assert.Equal((0, 0f), (ascensor.pisoActual, ascensor.transform.position.y));
+        Pulsar(1, 0.1f);
+        Pulsar(2, 1);
+        Assert.Equal((1, 5f), (ascensor.pisoActual, ascensor.transform.position.y));
+        Pulsar(0, 1);
+        Pulsar(1, 1);
+        Assert.Equal((2, 10f), (ascensor.pisoActual, ascensor.transform.position.y));
+        Pulsar(2, 1);
+        Assert.Equal((1, 5f), (ascensor.pisoActual, ascensor.transform.position.y));
+        Assert.Equal(3, ascensor.sonidos.GetComponent<AudioSource>().played.Count(c => c == ascensor.ascensorLlega));
+    }
+
+    [Fact]
+    public void TheDoorOfSeveralButtonsOpensOnlyWhileEveryButtonIsHeld()
+    {
+        var botones = new[] { Nuevo<BotonSimpleTrigger>(), Nuevo<BotonSimpleTrigger>() };
+        var puerta = Nuevo<PuertaVariosBotones>();
+        (puerta.botones, puerta.botonesActivados, puerta.VEL_PUERTA, puerta.limitesPuerta) = (botones.Select(b => b.gameObject).ToArray(), new bool[2], 2, new[] { Punto(0, 0), Punto(0, 5) });
+        var robot = Robot();
+        Tocar(botones[0], robot, "OnTriggerStay2D");
+        Tocar(botones[1], Nuevo<Rigidbody2D>(tag: "Enemigo"), "OnTriggerStay2D");
+        Engine.Run(1);
+        Assert.Equal(0, puerta.transform.position.y);
+
+        Tocar(botones[1], Nuevo<Rigidbody2D>(tag: "Caja"), "OnTriggerStay2D");
+        Engine.Run(2);
+        Assert.True(puerta.transform.position.y > 4);
+        Tocar(botones[0], robot, "OnTriggerExit2D");
+        Engine.Run(2);
+        Assert.True(puerta.transform.position.y < 1);
+    }
+
+    [Fact]
+    public void FloorButtonsTurnOrRaiseTheirDoorWhilePressed()
+    {
+        var giratoria = Nuevo<BotonSuelo>();
+        (giratoria.tipo, giratoria.target, giratoria.velocidadPuertaOpen, giratoria.velocidadPuertaClose) = ("giratoria", Nuevo<Rigidbody2D>().gameObject, 90, 45);
+        var vertical = Nuevo<BotonSuelo>();
+        (vertical.tipo, vertical.target, vertical.limiteInf, vertical.limiteSup, vertical.velocidadPuertaOpen) = ("vertical", new GameObject(), Punto(0, 0), Punto(0, 5), 2);
+        var caja = Nuevo<Rigidbody2D>(tag: "Caja");
+        Tocar(giratoria, caja, "OnTriggerStay2D");
+        Tocar(vertical, caja, "OnTriggerStay2D");
+        Engine.Run(2);
+        Assert.InRange(giratoria.target.rigidbody2D.rotation, 90, 91.8f);
+        Assert.True(vertical.target.transform.position.y > 4);
+
+        Tocar(giratoria, caja, "OnTriggerExit2D");
+        Tocar(vertical, caja, "OnTriggerExit2D");
+        Engine.Run(1);
+        Assert.InRange(giratoria.target.rigidbody2D.rotation, 40, 50);
+        Engine.Run(2);
+        Assert.InRange(giratoria.target.rigidbody2D.rotation, -0.9f, 0);
+        Assert.True(vertical.target.transform.position.y < 1);
+    }
+
+    [Fact]
+    public void TouchingAVerticalDoorOpensItsButtonsDoor()
+    {
+        var boton = Nuevo<Boton>();
+        var puerta = Nuevo<PuertaVertical>();
+        puerta.boton = boton.gameObject;
+        Engine.Step();
+        Tocar(puerta, Nuevo<Rigidbody2D>(tag: "Caja"));
+        Assert.False(boton.abierta);
+        Tocar(puerta, Robot());
+        Assert.True(boton.abierta);
+    }
+
+    [Fact]
+    public void TheSlidingDoorLosesItsColliderAndSlidesLeftToItsLimit()
+    {
+        var puerta = Nuevo<BoxCollider2D>().gameObject.AddComponent<PuertaCorredera>();
+        (puerta.lim, puerta.velocidad) = (Punto(-3, 0), 0.1f);
+        puerta.StartCoroutine(puerta.mover());
+        Engine.Step();
+        Assert.Null(puerta.GetComponent<BoxCollider2D>());
+        Engine.Run(1);
+        Assert.InRange(puerta.transform.position.x, -3.1f, -3);
+    }
 }
