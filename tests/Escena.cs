@@ -21,7 +21,12 @@ public abstract class Escena
         return objeto.AddComponent<T>();
     }
 
-    protected static Transform Punto(float x, float y) => Nuevo<BoxCollider2D>(x, y).transform;
+    protected static Transform Punto(float x, float y)
+    {
+        var punto = new GameObject("punto").transform;
+        punto.position = new Vector3(x, y, 0);
+        return punto;
+    }
 
     protected static RobotController Robot(float x = 0, float y = 0)
     {

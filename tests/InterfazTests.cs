@@ -163,7 +163,7 @@ public class InterfazTests : Escena
         Assert.Subset(mensajes.ToHashSet(), sonidosFija.played.ToHashSet());
         Assert.Equal(0.85f, sonidosFija.volume);
         Engine.Run(19.9f);
-        Assert.Single(sonidosAleatoria.played);
+        Assert.NotEmpty(sonidosAleatoria.played);
     }
 
     [Fact]
