@@ -94,12 +94,14 @@ public static class Engine
 
     // The scripts that get this phase's call, as the objects stand when it is their turn.
     static IEnumerable<MonoBehaviour> Scripts(bool started) =>
-        objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList()
-            .Where(s => !s.destroyed && s.enabled && s.started == started && s.gameObject.activeInHierarchy);
+        AllScripts().Where(s => !s.destroyed && s.enabled && s.started == started && s.gameObject.activeInHierarchy);
+
+    // Every script of the scene, as a list taken now, so that calls may add or destroy objects.
+    static List<MonoBehaviour> AllScripts() => objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 
     internal static void Refresh()
     {
-        foreach (var script in objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList())
+        foreach (var script in AllScripts())
         {
             if (!script.gameObject.activeInHierarchy) StopCoroutines(c => c.owner == (object)script);
             else if (!script.awoken) { script.awoken = true; Call(script, "Awake"); }
