@@ -39,7 +39,7 @@ public class BotonSuelo : MonoBehaviour {
             }
             else
             {
-                target.transform.position = Vector3.Lerp(target.transform.position,limiteInf.position, velocidadPuertaOpen * Time.deltaTime);
+                target.transform.position = Vector3.Lerp(target.transform.position,limiteInf.position, velocidadPuertaClose * Time.deltaTime);
             }                
         }
 	}

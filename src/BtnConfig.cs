@@ -90,9 +90,11 @@ public class BtnConfig : MonoBehaviour {
 		if(this.name.Contains("Music")){
 			if(game.GetComponent<AudioSource>().isPlaying){
 				game.GetComponent<AudioSource>().Stop();
+				gText.texture = btnMusicPlayHover;
 			}
 			else{
 				game.GetComponent<AudioSource>().Play();
+				gText.texture = btnMusicStopHover;
 			}
 		}
 	}

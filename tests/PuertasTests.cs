@@ -152,7 +152,7 @@ public class PuertasTests : Escena
         var giratoria = Nuevo<BotonSuelo>();
         (giratoria.tipo, giratoria.target, giratoria.velocidadPuertaOpen, giratoria.velocidadPuertaClose) = ("giratoria", Nuevo<Rigidbody2D>().gameObject, 90, 45);
         var vertical = Nuevo<BotonSuelo>();
-        (vertical.tipo, vertical.target, vertical.limiteInf, vertical.limiteSup, vertical.velocidadPuertaOpen) = ("vertical", new GameObject(), Punto(0, 0), Punto(0, 5), 2);
+        (vertical.tipo, vertical.target, vertical.limiteInf, vertical.limiteSup, vertical.velocidadPuertaOpen, vertical.velocidadPuertaClose) = ("vertical", new GameObject(), Punto(0, 0), Punto(0, 5), 2, 2);
         var caja = Nuevo<Rigidbody2D>(tag: "Caja");
         Tocar(giratoria, caja, "OnTriggerStay2D");
         Tocar(vertical, caja, "OnTriggerStay2D");
