@@ -1,4 +1,4 @@
-// Jobs 27 to 29: the camera follows, zooms in a zone and plays its sequence.
+// The camera follows, zooms in a zone and plays its sequence.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 30 to 38: settings, new game, title, fades, blinking, ending, announcements, sounds, screen.
+// Settings, new game, title, fades, blinking, ending, announcements, sounds, screen.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 6, 8 and 9: the last part, talking to a robot, looking at an object.
+// The last part, talking to a robot, looking at an object.
 using UnityEngine;
 using Xunit;
 

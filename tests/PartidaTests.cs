@@ -1,4 +1,4 @@
-// Jobs 2 to 5: saving, resuming, dying back to the save, and the keys of level 3.
+// Saving, resuming, dying back to the save, and the keys of level 3.
 using UnityEngine;
 using Xunit;
 

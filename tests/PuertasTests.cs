@@ -1,4 +1,4 @@
-// Jobs 7 and 10 to 16: doors, buttons, the colour code, the elevator.
+// Doors, buttons, the colour code, the elevator.
 using System.Linq;
 using UnityEngine;
 using Xunit;

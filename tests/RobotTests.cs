@@ -1,4 +1,4 @@
-// Jobs 1, 2, 18 and 21: the robot moves unless a dialogue or an object holds it, dies back to the save, bounces.
+// The robot moves unless a dialogue or an object holds it, dies back to the save, bounces.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 17, 19, 20 and 22 to 26: traps, pushers and objects that come and go.
+// Traps, pushers and objects that come and go.
 using System.Linq;
 using UnityEngine;
 using Xunit;
