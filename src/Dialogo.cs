@@ -122,9 +122,7 @@ public class Dialogo : MonoBehaviour
 
         if (Input.GetKeyDown(KeyCode.Space) && sePuedeHablar)
         {
-            Vector3 v = Camera.main.WorldToScreenPoint(pos);
-
-            ventana.position = v;
+            ventana.position = Camera.main.WorldToScreenPoint(pos);
 
             show = true;
 

@@ -33,13 +33,10 @@ public class Fade : MonoBehaviour {
 
     public IEnumerator fade()
     {
-        Color targetColor = sprite.color;
-
         while (true)
         {
             if (fadeIn)
             {
-                targetColor.a = 1.0f;
                 while (sprite.color.a < 1.0f)
                 {
                     Debug.Log(sprite.color.a);
@@ -49,7 +46,6 @@ public class Fade : MonoBehaviour {
             }
             else
             {
-                targetColor.a = 0.0f;
                 while (sprite.color.a > 0.0f)
                 {
                     sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, sprite.color.a - 0.003f);

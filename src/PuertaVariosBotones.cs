@@ -33,8 +33,7 @@ public class PuertaVariosBotones : MonoBehaviour {
 	void comprobarBotones()
 	{	
 		for (int i = 0; i < nBotones; i++) {	
-			BotonSimpleTrigger cogidoBoton= botones[i].GetComponent<BotonSimpleTrigger>();
-			botonesActivados[i] = cogidoBoton.activado;
+			botonesActivados[i] = botones[i].GetComponent<BotonSimpleTrigger>().activado;
 		}
 			activada=true;
 			for(int i=0;i<nBotones;i++){
